@@ -1,0 +1,38 @@
+using System;
+using Microsoft.Win32;
+
+namespace POTA_Log_File_Cleaner
+{
+    public class RegistryHelper
+    {
+        public static string GetApplicationInstallPath(string applicationName)
+        {
+            string keyName = @"SOFTWARE\WOW6432Node\Microsoft\Windows\CurrentVersion\Uninstall\";
+            string valueName = "InstallLocation";
+
+            return FindValueInSubKey(Registry.LocalMachine, keyName, valueName, applicationName);
+        }
+
+        private static string FindValueInSubKey(RegistryKey registryHive, string registrySubKeyTree, string registryValueName, string applicationName)
+        {
+            RegistryKey adifMasterKey;
+            string theApplicationName = string.Empty;
+
+            using (var lmKey = registryHive.OpenSubKey(registrySubKeyTree))
+            {
+                if (lmKey != null)
+                    foreach (string candidate in lmKey.GetSubKeyNames())
+                    {
+                        using (adifMasterKey = lmKey.OpenSubKey(candidate))
+                        {
+                            theApplicationName = adifMasterKey.GetValue("DisplayName") as string;
+
+                            if (!string.IsNullOrEmpty(theApplicationName) && theApplicationName.Contains(applicationName))
+                                return adifMasterKey.GetValue(registryValueName) as string;
+                        }
+                    }
+            }
+            return string.Empty;
+        }
+    }
+}
