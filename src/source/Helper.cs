@@ -215,7 +215,7 @@ namespace POTA_Log_File_Cleaner
             // If a specific location was provided, add that information to the name
             if (!string.IsNullOrEmpty(Global.LocationDescription))
             {
-                if (Global.IsStateOrProvince)
+                if (Global.ParkReference.Split('-')[0].Equals("K"))
                 {
                     fileName.Append($"_US-{Global.LocationDescription}");
                 }

@@ -75,7 +75,7 @@ namespace POTA_Log_File_Cleaner.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to &lt;eor&gt;.
+        ///   Looks up a localized string similar to &lt;EOR&gt;.
         /// </summary>
         internal static string EndOfRecord {
             get {
@@ -102,7 +102,7 @@ namespace POTA_Log_File_Cleaner.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to &lt;QSO_DATE:8:D&gt;.
+        ///   Looks up a localized string similar to &lt;QSO_DATE:.
         /// </summary>
         internal static string Field_Date {
             get {
