@@ -58,7 +58,7 @@ namespace POTA_Log_File_Cleaner
                             }
 
                             // Write entire QSO record to temporary file
-                            outTempFile.WriteLine(qsoRecord.ToString().Replace("\n", "").Replace("\r", " "));
+                            outTempFile.WriteLine(qsoRecord.ToString().Replace("\r", "").Replace("\n", " "));
                             qsoRecord.Clear();
                         }
                     }

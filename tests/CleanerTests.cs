@@ -66,6 +66,16 @@ namespace POTA_Log_File_Cleaner.Tests
             Assert.Equal("W1ZZZ@K-0001_20240601_US-CT.adi", Helper.GetPotaAdiFileName());
         }
 
+        [Fact]
+        public void ALogWrittenOneFieldToALineGivesTheSameRecords()
+        {
+            SetGlobal("K-0001", "CT", "W1ZZZ");
+
+            string log = Header + string.Join("\n", Records.Select(record => record.Replace(" ", "\n"))) + "\n";
+
+            Assert.Equal(Expected, Clean(log));
+        }
+
         [Theory]
         [InlineData("<call:5>k1abc <qso_date:8>20240601 <time_on:6>142300 <band:3>20m <mode:2>cw <station_callsign:5>w2yyy <eor>")]
         [InlineData("<call:5>k1abc <qso_date:8>20240601 <time_on:6>142300 <band:3>20m <mode:2>cw <my_state:2>ny <eor>")]
