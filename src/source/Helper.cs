@@ -244,7 +244,7 @@ namespace POTA_Log_File_Cleaner
 
             if (!string.IsNullOrEmpty(myFilePath))
             {
-                System.Diagnostics.Process.Start(myFilePath + "ADIFMaster.exe ", fileName);
+                System.Diagnostics.Process.Start(myFilePath + "ADIFMaster.exe", fileName);
             }
             else
             {
@@ -257,7 +257,7 @@ namespace POTA_Log_File_Cleaner
 
         public static void OpenNotepad(string fileName)
         {
-            System.Diagnostics.Process.Start("notepad.exe ", fileName);
+            System.Diagnostics.Process.Start("notepad.exe", fileName);
         }
     }
 }
