@@ -184,6 +184,7 @@ namespace POTA_Log_File_Cleaner
             this.tbxOperatorCallSign.Name = "tbxOperatorCallSign";
             this.tbxOperatorCallSign.Size = new System.Drawing.Size(100, 20);
             this.tbxOperatorCallSign.TabIndex = 9;
+            this.tbxOperatorCallSign.Leave += new System.EventHandler(this.ValidateOperatorCallSign);
             // 
             // lblOperatorCallSign
             // 
