@@ -182,21 +182,21 @@ namespace POTA_Log_File_Cleaner
                     }
                 }
 
-                if (!validEntries.Contains(Properties.Resources.Field_MySigInfo))
+                if (!validEntries.Any(entry => entry.Contains(Properties.Resources.Field_MySigInfo)))
                 {
                     // add POTA site reference from GUI.
                     validEntries.Add(Properties.Resources.Field_MySigInfo +
                         Global.ParkReference.Length.ToString() + ">" + Global.ParkReference);
                 }
 
-                if (!validEntries.Contains(Properties.Resources.Field_StationCallSign))
+                if (!validEntries.Any(entry => entry.Contains(Properties.Resources.Field_StationCallSign)))
                 {
                     // add MY station call sign from GUI.
                     validEntries.Add(Properties.Resources.Field_StationCallSign +
                         Global.StationCallSign.Length.ToString() + ">" + Global.StationCallSign);
                 }
 
-                if (!validEntries.Contains(Properties.Resources.Field_OperatorCallSign) &&
+                if (!validEntries.Any(entry => entry.Contains(Properties.Resources.Field_OperatorCallSign)) &&
                     Global.OverwriteOperatorCallSign && !string.IsNullOrEmpty(Global.OperatorCallSign))
                 {
                     // add MY operator call sign from GUI.
@@ -204,7 +204,7 @@ namespace POTA_Log_File_Cleaner
                         Global.OperatorCallSign.Length.ToString() + ">" + Global.OperatorCallSign);
                 }
 
-                if (!validEntries.Contains(Properties.Resources.Field_MyState) && Global.IsStateOrProvince)
+                if (!validEntries.Any(entry => entry.Contains(Properties.Resources.Field_MyState)) && Global.IsStateOrProvince)
                 {
                     // add MY state from GUI.
                     validEntries.Add(Properties.Resources.Field_MyState +
@@ -344,7 +344,7 @@ namespace POTA_Log_File_Cleaner
             int todaysDate;
             int qsoDate;
 
-            DateTime todaysDateTime = DateTime.Now;
+            DateTime todaysDateTime = DateTime.UtcNow;
             int.TryParse(todaysDateTime.ToString("yyyyMMdd"), out todaysDate);
             int index = adiField.IndexOf('>');
 
@@ -367,7 +367,7 @@ namespace POTA_Log_File_Cleaner
             int index = adiField.IndexOf('>');
             int convert;
             if (int.TryParse(adiField.Substring(index + 1).Trim(), out convert) &&
-                (adiField.Substring(index + 1).Trim()).Length == 6)
+                ((adiField.Substring(index + 1).Trim()).Length == 4 || (adiField.Substring(index + 1).Trim()).Length == 6))
             {
                 return true;
             }

@@ -16,14 +16,14 @@ namespace POTA_Log_File_Cleaner.Tests
 
         private static readonly string[] Records =
         {
-            "<call:5>k1abc <qso_date:8>20240602 <time_on:6>142300 <band:3>20m <mode:2>cw <gridsquare:4>FN31 <rst_sent:3>599 <freq:6>14.062 <qso_date_off:8>20240602 <time_off:6>142400 <eor>",
-            "<call:4>N2XY <qso_date:8>20240601 <time_on:6>235900 <band:3>40m <mode:3>ssb <station_callsign:5>w1zzz <freq:5>7.200 <eor>"
+            "<call:5>k1abc <qso_date:8>20240602 <time_on:4>1423 <band:3>20m <mode:2>cw <gridsquare:4>FN31 <rst_sent:3>599 <freq:6>14.062 <qso_date_off:8>20240602 <time_off:6>142400 <eor>",
+            "<call:4>N2XY <qso_date:8>20240601 <time_on:6>235900 <band:3>40m <mode:3>ssb <station_callsign:5>w1zzz <my_sig_info:6>k-0002 <freq:5>7.200 <eor>"
         };
 
         private static readonly string[] Expected =
         {
-            "<CALL:5>K1ABC <QSO_DATE:8>20240602 <TIME_ON:6>142300 <BAND:3>20M <MODE:2>CW <STATION_CALLSIGN:5>W1ZZZ <MY_SIG_INFO:6>K-0001 <MY_STATE:2>CT <EOR>",
-            "<CALL:4>N2XY <QSO_DATE:8>20240601 <TIME_ON:6>235900 <BAND:3>40M <MODE:3>SSB <STATION_CALLSIGN:5>W1ZZZ <MY_SIG_INFO:6>K-0001 <MY_STATE:2>CT <EOR>"
+            "<CALL:5>K1ABC <QSO_DATE:8>20240602 <TIME_ON:4>1423 <BAND:3>20M <MODE:2>CW <STATION_CALLSIGN:5>W1ZZZ <MY_SIG_INFO:6>K-0001 <MY_STATE:2>CT <EOR>",
+            "<CALL:4>N2XY <QSO_DATE:8>20240601 <TIME_ON:6>235900 <BAND:3>40M <MODE:3>SSB <STATION_CALLSIGN:5>W1ZZZ <MY_SIG_INFO:6>K-0002 <MY_STATE:2>CT <EOR>"
         };
 
         /// <summary>
@@ -74,6 +74,26 @@ namespace POTA_Log_File_Cleaner.Tests
             string log = Header + string.Join("\n", Records.Select(record => record.Replace(" ", "\n"))) + "\n";
 
             Assert.Equal(Expected, Clean(log));
+        }
+
+        [Fact]
+        public void AContactLoggedTodayInUtcIsNotInTheFutureWestOfUtc()
+        {
+            SetGlobal("K-0001", "CT", "W1ZZZ");
+            string record = "<call:5>k1abc <qso_date:8>" + DateTime.UtcNow.ToString("yyyyMMdd") + " <time_on:6>002300 <band:3>20m <mode:2>cw <eor>";
+            string timeZone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Etc/GMT+12");
+            TimeZoneInfo.ClearCachedData();
+
+            try
+            {
+                Assert.Single(Clean(Header + record + "\n"));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", timeZone);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
 
         [Theory]
