@@ -322,14 +322,14 @@ namespace POTA_Log_File_Cleaner
             {
                 SetInputFileName();
             }
-            if (string.IsNullOrEmpty(tbxParkReference.Text))
+            if (string.IsNullOrEmpty(tbxParkReference.Text) || !Helper.IsValidParkReference(tbxParkReference.Text))
             {
                 MessageBox.Show(@"Please enter a valid park reference number.", @"Missing park number",
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 tbxParkReference.Focus();
                 return;
             }
-            if (string.IsNullOrEmpty(tbxStationCallSign.Text))
+            if (string.IsNullOrEmpty(tbxStationCallSign.Text) || !Helper.IsValidCallSign(tbxStationCallSign.Text.Trim()))
             {
                 MessageBox.Show(@"Please enter a valid station call sign.", @"Missing call sign",
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
