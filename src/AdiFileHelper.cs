@@ -211,11 +211,11 @@ namespace POTA_Log_File_Cleaner
                         Global.LocationDescription.Length.ToString() + ">" + Global.LocationDescription);
                 }
 
-                string checkForMinimumPotaFielsRecord = string.Join(" ", validEntries);
+                string checkForMinimumPotaFieldsRecord = string.Join(" ", validEntries);
 
-                if (IsMinimumPotaFields(checkForMinimumPotaFielsRecord))
+                if (IsMinimumPotaFields(checkForMinimumPotaFieldsRecord))
                 {
-                    outputFile[i] = GetSortedQsoRecord(checkForMinimumPotaFielsRecord);
+                    outputFile[i] = GetSortedQsoRecord(checkForMinimumPotaFieldsRecord);
                     validEntries.Clear();
                 }
                 else
@@ -277,7 +277,7 @@ namespace POTA_Log_File_Cleaner
             }
             else if (adiField.Contains(Properties.Resources.Field_TimeOn))
             {
-                if (!IsvalidTimeOn(adiField)) { return false; }
+                if (!IsValidTimeOn(adiField)) { return false; }
             }
             else if (adiField.Contains(Properties.Resources.Field_Band))
             {
@@ -362,7 +362,7 @@ namespace POTA_Log_File_Cleaner
         /// </summary>
         /// <param name="adiField"></param>
         /// <returns></returns>
-        private static bool IsvalidTimeOn(string adiField)
+        private static bool IsValidTimeOn(string adiField)
         {
             int index = adiField.IndexOf('>');
             int convert;

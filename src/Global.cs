@@ -25,7 +25,7 @@ namespace POTA_Log_File_Cleaner
         /// <summary>
         /// Gets/Sets the name of the ADI file to be processed.
         /// </summary>
-        public static string InputFilenName { get => _inputFileName; set => _inputFileName = value; }
+        public static string InputFileName { get => _inputFileName; set => _inputFileName = value; }
 
         /// <summary>
         /// Gets/Sets the POTA park designation to input or overwrite into existing

@@ -53,7 +53,7 @@ namespace POTA_Log_File_Cleaner
             if (browseFile.ShowDialog() == DialogResult.OK)
             {
                 tbxInputFilename.Text = browseFile.FileName;
-                Global.InputFilenName = tbxInputFilename.Text.Trim();
+                Global.InputFileName = tbxInputFilename.Text.Trim();
             }
         }
 
@@ -416,7 +416,7 @@ namespace POTA_Log_File_Cleaner
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnExit_Click(object sender, EventArgs e)
         {
             Application.Exit();
             this.Close();

@@ -15,7 +15,7 @@ namespace POTA_Log_File_Cleaner
 
         private static string FindValueInSubKey(RegistryKey registryHive, string registrySubKeyTree, string registryValueName, string applicationName)
         {
-            RegistryKey adifMasterKey;
+            RegistryKey applicationKey;
             string theApplicationName = string.Empty;
 
             using (var lmKey = registryHive.OpenSubKey(registrySubKeyTree))
@@ -23,12 +23,12 @@ namespace POTA_Log_File_Cleaner
                 if (lmKey != null)
                     foreach (string candidate in lmKey.GetSubKeyNames())
                     {
-                        using (adifMasterKey = lmKey.OpenSubKey(candidate))
+                        using (applicationKey = lmKey.OpenSubKey(candidate))
                         {
-                            theApplicationName = adifMasterKey.GetValue("DisplayName") as string;
+                            theApplicationName = applicationKey.GetValue("DisplayName") as string;
 
                             if (!string.IsNullOrEmpty(theApplicationName) && theApplicationName.Contains(applicationName))
-                                return adifMasterKey.GetValue(registryValueName) as string;
+                                return applicationKey.GetValue(registryValueName) as string;
                         }
                     }
             }
