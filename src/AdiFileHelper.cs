@@ -94,8 +94,7 @@ namespace POTA_Log_File_Cleaner
             string[] qsoLines = File.ReadAllLines(qsoLogTempFile);
             string[] outputFile = new string[qsoLines.Length];
 
-            int numQso = qsoLines.Length;
-            Global.NumberOfQsoInLog = numQso.ToString();
+            Global.NumberOfQsoInLog = qsoLines.Length.ToString();
 
             for (int i = 0; i < outputFile.Count(); i++)
             {
@@ -313,12 +312,12 @@ namespace POTA_Log_File_Cleaner
         /// <returns></returns>
         private static bool IsValidFieldCount(string adiField)
         {
-            int index = (adiField.IndexOf(':')) + 1;
+            int index = adiField.IndexOf(':') + 1;
             int endIndex = adiField.IndexOf('>');
             int availCount;
 
             int.TryParse(adiField.Substring(index, endIndex - index), out availCount);
-            if (availCount == (adiField.Substring(endIndex + 1).Trim()).Length) { return true; }
+            if (availCount == adiField.Substring(endIndex + 1).Trim().Length) { return true; }
             return false;
         }
 
@@ -348,7 +347,7 @@ namespace POTA_Log_File_Cleaner
             int.TryParse(todaysDateTime.ToString("yyyyMMdd"), out todaysDate);
             int index = adiField.IndexOf('>');
 
-            if ((adiField.Substring(index + 1).Trim()).Length == 8 &&
+            if (adiField.Substring(index + 1).Trim().Length == 8 &&
                 int.TryParse(adiField.Substring(index + 1).Trim(), out qsoDate) && qsoDate <= todaysDate)
             {
                 return true;
@@ -367,7 +366,7 @@ namespace POTA_Log_File_Cleaner
             int index = adiField.IndexOf('>');
             int convert;
             if (int.TryParse(adiField.Substring(index + 1).Trim(), out convert) &&
-                ((adiField.Substring(index + 1).Trim()).Length == 4 || (adiField.Substring(index + 1).Trim()).Length == 6))
+                (adiField.Substring(index + 1).Trim().Length == 4 || adiField.Substring(index + 1).Trim().Length == 6))
             {
                 return true;
             }

@@ -4,9 +4,10 @@ namespace POTA_Log_File_Cleaner
     /// This class contains static lists of valid values used to check the log.
     /// </summary>
     class Constants
-    {/// <summary>
-     /// Initializes a new instance of the <see cref="Constants"/> class.
-     /// </summary>
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="Constants"/> class.
+        /// </summary>
         public Constants() { }
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace POTA_Log_File_Cleaner
         public static bool IsValidParkReference(string parkReference)
         {
             bool valid = false;
-            bool validCharacters = false; ;
+            bool validCharacters = false;
 
             if (string.IsNullOrEmpty(parkReference))
             {
@@ -125,10 +125,9 @@ namespace POTA_Log_File_Cleaner
             // Find the index of the field data.
             int fieldMarkerIndex = adiField.IndexOf('>');
 
-            // Add one to the fieldMarkerIndex, and then cast the remains of the string starting at the index
-            // to a string.
+            // Add one to the fieldMarkerIndex, and then take the remains of the string starting at the index.
             // Test the resulting string to see if it exactly matches the specified string.
-            if (Convert.ToString(adiField.Substring(fieldMarkerIndex + 1)).Trim().ToUpper().Equals(expectedData))
+            if (adiField.Substring(fieldMarkerIndex + 1).Trim().ToUpper().Equals(expectedData))
             {
                 return true;
             }
@@ -144,7 +143,7 @@ namespace POTA_Log_File_Cleaner
         {
             foreach (string s in logfile)
             {
-                string qsoDate = (s.Substring(s.IndexOf(Resources.Field_Date) + 12, 8));
+                string qsoDate = s.Substring(s.IndexOf(Resources.Field_Date) + 12, 8);
 
                 if (string.IsNullOrEmpty(Global.FirstQsoDate))
                 {
